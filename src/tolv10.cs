@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class tolv10 : MonoBehaviour
+{
+    /// <summary>
+    /// Entering this trigger with the Player tag loads "lv10".
+    /// </summary>
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.CompareTag("Player"))
+        {
+            SceneManager.LoadScene("lv10");
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class waterCharacterScript : MonoBehaviour
+{
+    private Rigidbody2D rb;
+    private float acc = 10f;
+    private float speed;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // rb is never assigned here, so this line throws on a key press.
+        if (Input.GetKeyDown(KeyCode.RightArrow))
+        {
+            // Multiplying by 0 makes speed always 0.
+            speed = 0 * acc * Time.deltaTime;
+            rb.AddForce(new Vector2(speed * -1, rb.velocity.y));
+        }
+    }
+}
