@@ -18,14 +18,14 @@ public class lihui_ctrl : MonoBehaviour
     }
     void Update()
     {
-        // isNude and monsterType are never read from it, so only their Inspector values reach the
-        // animator.
+        // isNude is never read from it, so only its Inspector value reaches the animator.
         GameObject player = GameObject.Find("idle1");
         red_ctrl character = player.GetComponent<red_ctrl>();
 
 
         playerHP = character.HP;
         isHit = character.is_hit;
+        monsterType = character.monster_type;
         // playerHP is sent as an integer here, unlike ingamecontrol, so this animator must declare
         // an int parameter.
         animator.SetInteger("playerHP", playerHP);

@@ -49,10 +49,10 @@ public class pauseMenu : MonoBehaviour
     }
     public void loadMenu()
     {
-        // timeScale is restored before loading, otherwise the menu would load frozen. isGamePaused
-        // isn't reset here, so the next Escape in a game scene calls resume first.
+        // timeScale is restored before loading, otherwise the menu would load frozen, and the pause
+        // flag is cleared as in resume, so the next Escape in a game scene pauses.
         Time.timeScale = 1f;
-        
+        isGamePaused = false;
         SceneManager.LoadScene("menu");
     }
     public void quitGame()

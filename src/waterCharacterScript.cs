@@ -8,13 +8,12 @@ public class waterCharacterScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        rb = GetComponent<Rigidbody2D>();
     }
 
     // Update is called once per frame
     void Update()
     {
-        // rb is never assigned here, so this line throws on a key press.
         if (Input.GetKeyDown(KeyCode.RightArrow))
         {
             // Multiplying by 0 makes speed always 0.
