@@ -145,15 +145,15 @@ public class mosterYellowCtrl : MonoBehaviour
                 if(shootTimer == 85 && isHit == false)
                 {
 
-                    // Positive scale means facing left, so the left bullet spawns. Both variants
-                    // use the left-side bulletPos.
+                    // Positive scale means facing left, so the left bullet spawns at bulletPos;
+                    // facing right, the right bullet spawns at bulletPosRight.
                     if (characterScale.x > 0)
                     {
                         Instantiate(bullet, bulletPos, transform.rotation);
                     }
                     if (characterScale.x < 0)
                     {
-                        Instantiate(bulletRight, bulletPos, transform.rotation);
+                        Instantiate(bulletRight, bulletPosRight, transform.rotation);
                     }
 
                 }  
