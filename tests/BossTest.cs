@@ -4,12 +4,6 @@ using Xunit;
 /// <summary>Jobs 16 to 19: the bosses, their parts and their death sequences.</summary>
 public class BossTest : SceneTest
 {
-    static void HitTimes(Object target, int hits)
-    {
-        GameObject sword = Obj("sword", "weapon");
-        for (int i = 0; i < hits; i++) Enter(target, sword);
-    }
-
     static int Count(string name)
     {
         int count = 0;
@@ -90,16 +84,10 @@ public class BossTest : SceneTest
         Assert.NotEqual(Quaternion.identity, boss.transform.rotation);
         Assert.All(parts, part => Assert.True(part == null));
         Assert.Equal("Untagged", maware.gameObject.tag);
-        Frames(62);
-        Assert.False(boss == null);
-        Engine.Frame();
-        Assert.True(boss == null);
+        RemovedAfter(boss, 63);
         Assert.Equal(1, Count("portal(Clone)"));
 
-        Frames(184);
-        Assert.False(light == null);
-        Engine.Frame();
-        Assert.True(light == null);
+        RemovedAfter(light, 185);
         Frames(1);
         Assert.Equal(0f, wall.transform.position.y);
         Frames(10);

@@ -7,12 +7,6 @@ public class EnemyTest : SceneTest
 {
     static GameObject Find(string name) => GameObject.Find(name);
 
-    static void HitTimes(Object target, int hits)
-    {
-        GameObject sword = Obj("sword", "weapon");
-        for (int i = 0; i < hits; i++) Enter(target, sword);
-    }
-
     [Fact]
     public void Monster1WakesOnThePlayerChasesHerAndDiesAfterFiveHits()
     {
@@ -187,10 +181,7 @@ public class EnemyTest : SceneTest
         Assert.True(Find("bullet(Clone)").transform.position.x < monster.transform.position.x - 3);
 
         HitTimes(monster, 6);
-        Frames(59);
-        Assert.False(monster == null);
-        Engine.Frame();
-        Assert.True(monster == null);
+        RemovedAfter(monster, 60);
         Assert.NotNull(Find("blood2(Clone)"));
     }
 
@@ -290,10 +281,7 @@ public class EnemyTest : SceneTest
         Assert.Equal(-3f, zombie.transform.position.x, 3);
 
         HitTimes(zombie, 8);
-        Frames(29);
-        Assert.False(zombie == null);
-        Engine.Frame();
-        Assert.True(zombie == null);
+        RemovedAfter(zombie, 30);
         Assert.NotNull(Find("blood(Clone)"));
     }
 

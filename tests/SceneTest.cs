@@ -1,6 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using Xunit;
 
 // The engine stand-in keeps its scene in static state, so tests run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -70,7 +71,23 @@ public abstract class SceneTest
     protected static void Bump(Object target, Object other) => G(target).SendMessage("OnCollisionEnter2D", new Collision2D(G(other)));
     protected static void Touch(Object target, Object other) => G(target).SendMessage("OnCollisionStay2D", new Collision2D(G(other)));
 
+    /// <summary>Delivers that many hits of a "weapon"-tagged object's trigger.</summary>
+    protected static void HitTimes(Object target, int hits)
+    {
+        GameObject sword = Obj("sword", "weapon");
+        for (int i = 0; i < hits; i++) Enter(target, sword);
+    }
+
     protected static void Frames(int count) => Engine.Frames(count);
+
+    /// <summary>The object is still there after one frame less than the count, and gone after the count.</summary>
+    protected static void RemovedAfter(Object target, int frames)
+    {
+        Frames(frames - 1);
+        Assert.False(target == null);
+        Engine.Frame();
+        Assert.True(target == null);
+    }
 
     /// <summary>Presses the key for one frame and lets it go before the next.</summary>
     protected static void Tap(KeyCode key)

@@ -181,8 +181,9 @@ namespace UnityEngine
         {
             foreach (var call in invokes.ToArray())
             {
-                if (clock < call.due - 1e-6) continue;
+                if (clock < call.due - 1e-6 && !call.owner.destroyed) continue;
                 invokes.Remove(call);
+                if (call.owner.destroyed) continue;
                 if (Method(call.owner.GetType(), call.method, new object[0]) == null)
                     Console.Error.WriteLine($"Trying to Invoke method: {call.owner.GetType().Name}.{call.method} couldn't be called.");
                 else
