@@ -35,15 +35,11 @@ namespace UnityEngine
         /// <summary>Empties the scene and restores time and input, as a fresh start of the game.</summary>
         public static void Reset(string sceneName = "")
         {
-            foreach (GameObject g in objects) Remove(g);
-            objects.Clear();
-            pending.Clear();
+            OpenScene(sceneName);
             toDestroy.Clear();
             routines.Clear();
             invokes.Clear();
             asyncLoads.Clear();
-            activeScene = sceneName;
-            sceneToLoad = null;
             clock = fixedClock = 0;
             Time.timeScale = 1;
             Time.deltaTime = Time.time = 0;
@@ -220,11 +216,16 @@ namespace UnityEngine
                 sceneToLoad = load.scene;
                 asyncLoads.Remove(load);
             }
-            if (sceneToLoad == null) return;
+            if (sceneToLoad != null) OpenScene(sceneToLoad);
+        }
+
+        // The old scene's objects go; the new scene starts empty.
+        static void OpenScene(string sceneName)
+        {
             foreach (GameObject g in objects) Remove(g);
             objects.Clear();
             pending.Clear();
-            activeScene = sceneToLoad;
+            activeScene = sceneName;
             sceneToLoad = null;
         }
 
