@@ -152,7 +152,7 @@ public class monster_hood_ctrl : MonoBehaviour
 
         }
         // hp is checked for exactly 0. It can only reach 0 in steps of 1 from 8, and no hits land
-        // after that because is_hit no longer counts down.
+        // after that because a weapon hit counts only while hp is above 0.
         if (hp == 0)
         {
             changeAnimationStates(monster_die);
@@ -176,7 +176,7 @@ public class monster_hood_ctrl : MonoBehaviour
 
 
         }
-        if (collision.gameObject.CompareTag("weapon") && mode == "boom")
+        if (collision.gameObject.CompareTag("weapon") && mode == "boom" && hp > 0)
         {
             is_hit = true;
             hp = hp - 1;

@@ -199,13 +199,19 @@ public class EnemyTest : SceneTest
         Assert.True(bullet == null);
     }
 
+    static monster_hood_ctrl Hood(playercontrol player)
+    {
+        monster_hood_ctrl hood = Script<monster_hood_ctrl>("hood", "monster_hood", 50);
+        hood.Player = player.gameObject;
+        hood.object_disable = Obj("hood hitbox", "monster_hood");
+        return hood;
+    }
+
     [Fact]
     public void HoodRunsAtThePlayerStopsAndAttacksAndDiesAfterEightHitsInBoom()
     {
         playercontrol player = Player();
-        monster_hood_ctrl hood = Script<monster_hood_ctrl>("hood", "monster_hood", 50);
-        hood.Player = player.gameObject;
-        hood.object_disable = Obj("hood hitbox", "monster_hood");
+        monster_hood_ctrl hood = Hood(player);
         Rigidbody2D body = hood.GetComponent<Rigidbody2D>();
         Frames(5);
         Assert.Equal(0f, body.velocity.x);
@@ -231,6 +237,23 @@ public class EnemyTest : SceneTest
         Assert.Equal(0, hood.hp);
         Frames(30);
         Assert.True(hood == null);
+    }
+
+    [Fact]
+    public void HoodIgnoresASlashWhileDyingAndIsRemovedOnTime()
+    {
+        playercontrol player = Player();
+        monster_hood_ctrl hood = Hood(player);
+        Frames(2);
+        Enter(hood, player);
+        while (hood.transform.position.x >= 16) Engine.Frame();
+        Engine.Frame();
+
+        HitTimes(hood, 8);
+        Frames(10);
+        HitTimes(hood, 1);
+        Assert.Equal(0, hood.hp);
+        RemovedAfter(hood, 20);
     }
 
     [Fact]
