@@ -17,7 +17,10 @@ public class Boss1lightCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        boss1CtrlNew boss1 = GameObject.Find("boss1").GetComponent<boss1CtrlNew>();
+        // The boss destroys itself 65 steps after death; from then on the last HP read stands.
+        GameObject boss = GameObject.Find("boss1");
+        if (boss == null) return;
+        boss1CtrlNew boss1 = boss.GetComponent<boss1CtrlNew>();
         hp = boss1.HP;
     }
     //FixedUpdate is frame independent

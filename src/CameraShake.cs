@@ -7,7 +7,7 @@ using UnityEngine;
 public class CameraShake : MonoBehaviour
 {
     private float shakeTime;
-    private Vector2 OriginalPos;
+    private Vector3 OriginalPos;
     // Start is called before the first frame update
     void Start()
     {
@@ -23,7 +23,7 @@ public class CameraShake : MonoBehaviour
             // Each axis is offset by up to 0.3 units, and the offsets pile up until the reset.
             float shakex = Random.Range(0.3f, -0.3f);
             float shakey = Random.Range(0.3f, -0.3f);
-            transform.position = new Vector2(transform.position.x + shakex, transform.position.y + shakey);
+            transform.position = new Vector3(transform.position.x + shakex, transform.position.y + shakey, transform.position.z);
         }
         // Step 3 is a rest step; at step 4 the count resets and the position is restored.
         if (shakeTime > 3)

@@ -23,8 +23,8 @@ public class DoorCtrl : MonoBehaviour
     void Update()
     {
         animator.SetBool("isTouched", isTouched);
-        // Each E press while touched starts another coroutine and another load of the same scene.
-        if (Input.GetKeyDown(KeyCode.E) && isTouched)
+        // Only the first E press while touched starts the load.
+        if (Input.GetKeyDown(KeyCode.E) && isTouched && !isExiting)
         {
             isExiting = true;
             StartCoroutine(LoadAsynScene(LvName));

@@ -16,10 +16,8 @@ public class Monster1Spawn : MonoBehaviour
     {
         if (col.gameObject.CompareTag("Player"))
         {
-            Instantiate(Monster1, transform.position, transform.rotation);
-            // This sets the layer on the prefab asset, not on the spawned instance, so it affects
-            // later spawns.
-            Monster1.layer = 12;
+            GameObject monster = Instantiate(Monster1, transform.position, transform.rotation);
+            monster.layer = 12;
         }
     }
 

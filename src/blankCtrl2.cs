@@ -32,9 +32,9 @@ public class blankCtrl2 : MonoBehaviour
                 isBlank = true;
                 
             }
-            if (i >= 550)
+            if (i == 550)
             {
-                // Play runs on every frame from 550 until the scene loads.
+                // The explosion starts once, on frame 550, and plays on until the scene loads.
                 FindObjectOfType<soundManagerScript>().Play("explode");
             }
             if (i > 650)

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Moves one boss2 body segment on a loop of about 1100 frames; it sinks while HP is below zero.
+/// Moves one boss2 body segment on a loop of about 1100 frames; it sinks once HP is zero or less.
 /// </summary>
 public class boss2BodyMove : MonoBehaviour
 {
@@ -20,8 +20,8 @@ public class boss2BodyMove : MonoBehaviour
         boss2Ctrl boss2 = GameObject.Find("wugongHead").GetComponent<boss2Ctrl>();
         HP = boss2.HP;
         timer++;
-        // HP equal to 0 does not count here, so the sinking only starts once HP is negative.
-        if (HP < 0)
+        // The head dies at 0 HP, so the sinking starts there.
+        if (HP <= 0)
         {
          transform.position = new Vector2(transform.position.x, transform.position.y -20 * Time.deltaTime);
         }

@@ -34,8 +34,8 @@ public class boss2Ctrl : MonoBehaviour
     //FixedUpdate is frame independent
     private void FixedUpdate()
     {
-        // timer counts in FixedUpdate while Update reads it, so exact checks such as timer == 100
-        // can be seen on more than one frame or on none.
+        // timer counts in FixedUpdate while Update reads it, so a value can be seen on more than
+        // one frame or on none; Update checks it by ranges.
         timer++;
     }
     void Update()
@@ -81,7 +81,7 @@ public class boss2Ctrl : MonoBehaviour
                 rb.velocity = new Vector2(0, rb.velocity.y);
             }
 
-            if (timer == 100)
+            if (timer >= 100 && timer < 270)
             {
                 is_atk = true;
 

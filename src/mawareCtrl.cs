@@ -19,6 +19,8 @@ public class mawareCtrl : MonoBehaviour
     void Update()
     {
         GameObject boss = GameObject.Find("boss1");
+        // The boss destroys itself 65 steps after death, when this is already untagged.
+        if (boss == null) return;
         boss1CtrlNew bossHP = boss.GetComponent<boss1CtrlNew>();
         hp = bossHP.HP;
 

@@ -5,6 +5,7 @@ public class playerControl1 : MonoBehaviour
     public float speed;
     public float jumpForce;
     private bool isJumping;
+    private bool jumpHeld;
     private Rigidbody2D rb;
     public Animator Animator;
 
@@ -13,8 +14,8 @@ public class playerControl1 : MonoBehaviour
         rb = GetComponent<Rigidbody2D>();
     }
     /// <summary>
-    /// Input is read here in FixedUpdate, so a GetKeyDown that falls on a frame with no physics
-    /// step can be lost.
+    /// Input is read here in FixedUpdate, so a jump press is found by comparing the held key with
+    /// the last step, which also sees a press made on a frame with no physics step.
     /// </summary>
     void FixedUpdate()
     {
@@ -25,13 +26,14 @@ public class playerControl1 : MonoBehaviour
 
     void Jump()
     {
-        if (Input.GetKeyDown(KeyCode.W) && isJumping == false)
+        if (Input.GetKey(KeyCode.W) && !jumpHeld && isJumping == false)
         {
             isJumping = true;
             // The horizontal velocity is passed as the x force, so a running jump also gets a
             // sideways push.
             rb.AddForce(new Vector2(rb.velocity.x, jumpForce));
         }
+        jumpHeld = Input.GetKey(KeyCode.W);
     }
 
     private void OnCollisionEnter2D(Collision2D other)

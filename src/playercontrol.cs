@@ -44,6 +44,10 @@ public class playercontrol : MonoBehaviour
     private float BlinkTimer;
     private float fly_timer;
     public bool canExit;
+    // The arrow keys as held on the last physics step: FixedUpdate compares with them to see a
+    // press or release made on a frame with no physics step.
+    private bool leftHeld;
+    private bool rightHeld;
 
     // Start is called before the first frame update
     void Start()
@@ -399,13 +403,13 @@ public class playercontrol : MonoBehaviour
             }
         }
 
-        if (Input.GetKeyDown(KeyCode.LeftArrow))
+        if (Input.GetKey(KeyCode.LeftArrow) && !leftHeld)
         {
             isCharacterLeft = true;
             //ForRun
             isRunning = true;
         }
-        if (Input.GetKeyDown(KeyCode.RightArrow))
+        if (Input.GetKey(KeyCode.RightArrow) && !rightHeld)
         {
             isCharacterLeft = false;
             //ForRun
@@ -455,7 +459,7 @@ public class playercontrol : MonoBehaviour
                 FindObjectOfType<soundManagerScript>().Play("splash");
                 RunSoundTimer = 30;
             }
-            if (Input.GetKeyUp(KeyCode.LeftArrow))
+            if (!Input.GetKey(KeyCode.LeftArrow) && leftHeld)
             {
 
                 rb.velocity = new Vector2(0, rb.velocity.y);
@@ -464,7 +468,7 @@ public class playercontrol : MonoBehaviour
 
 
             }
-            if (Input.GetKeyUp(KeyCode.RightArrow))
+            if (!Input.GetKey(KeyCode.RightArrow) && rightHeld)
             {
 
                 rb.velocity = new Vector2(0, rb.velocity.y);
@@ -486,6 +490,8 @@ public class playercontrol : MonoBehaviour
             }
             transform.localScale = theScale;
         }
+        leftHeld = Input.GetKey(KeyCode.LeftArrow);
+        rightHeld = Input.GetKey(KeyCode.RightArrow);
     }
 
     void Jump()
@@ -609,8 +615,9 @@ public class playercontrol : MonoBehaviour
         }
         if (other.gameObject.CompareTag("bubble"))
         {
-            // A bubble refills air to the full 5.
+            // A bubble refills air to the full 5, which also ends drowning.
             CO2 = 5;
+            isDrown = false;
         }
         if (other.gameObject.CompareTag("train"))
         {

@@ -27,6 +27,7 @@ public class red_ctrl : MonoBehaviour
     private float immune_timer;
     private bool immune;
     private float death_timer;
+    private bool zHeld;
 
     // Start is called before the first frame update
     void Start()
@@ -116,11 +117,13 @@ public class red_ctrl : MonoBehaviour
         {
             death_timer++;
         }
-        // The defeat scene needs more than 200 death steps, a monster_type of 1 and a Z press.
-        if(death_timer > 200 && monster_type == 1 &&  Input.GetKeyDown(KeyCode.Z))
+        // The defeat scene needs more than 200 death steps, a monster_type of 1 and a Z press. The
+        // press is Z held now and not on the last step, so one made on a frame with no step counts.
+        if(death_timer > 200 && monster_type == 1 &&  Input.GetKey(KeyCode.Z) && !zHeld)
         {
             SceneManager.LoadScene("CG_red_1");
         }
+        zHeld = Input.GetKey(KeyCode.Z);
         if (is_hit)
         {
             hit_timer++;

@@ -92,6 +92,7 @@ public class BossTest : SceneTest
         Assert.Equal(0f, wall.transform.position.y);
         Frames(10);
         Assert.True(wall.transform.position.y > 0);
+        Assert.Equal("", errors.ToString());
     }
 
     [Fact]
@@ -109,7 +110,9 @@ public class BossTest : SceneTest
         Assert.Equal(8f, rb.velocity.x);
         Assert.NotEqual(Quaternion.identity, spin.transform.rotation);
         player.transform.position = boss.transform.position;
-        Frames(133);
+        Frames(97);
+        Engine.Frame(0.04f);
+        Frames(34);
         Assert.Equal(0f, rb.velocity.x);
         Assert.True(Anim(boss).GetBool("is_atk"));
         Assert.Equal(-200f, rb.velocity.y);
@@ -135,12 +138,14 @@ public class BossTest : SceneTest
         Player(0);
         boss2Ctrl boss = Script<boss2Ctrl>("wugongHead", "boss");
         BlankCtrl blank = Script<BlankCtrl>("blank");
+        boss2BodyMove body = Script<boss2BodyMove>("body1");
         Engine.Frame();
         HitTimes(boss, 20);
         Engine.Frame();
         Assert.Equal("Untagged", boss.gameObject.tag);
         Frames(10);
         Assert.True(boss.transform.position.x < 0 && boss.transform.position.y > 0);
+        Assert.True(body.transform.position.y < 0);
         Frames(389);
         Assert.False(Anim(blank).GetBool("isBlank"));
         Frames(3);
@@ -185,6 +190,7 @@ public class BossTest : SceneTest
         Assert.True(Played("explode"));
         Assert.Equal(0, Count("zombie(Clone)"));
         Frames(100);
+        Assert.Equal(2f, System.Array.Find(sounds.sounds, s => s.name == "explode").source.time, 3);
         Assert.Equal("test", ActiveScene);
         Frames(1);
         Assert.Equal("lv0", ActiveScene);

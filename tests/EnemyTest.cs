@@ -392,8 +392,8 @@ public class EnemyTest : SceneTest
         Tap(KeyCode.Z);
         Assert.Equal("test", ActiveScene);
         Frames(15);
-        Tap(KeyCode.Z);
-        Engine.Frame();
+        Input.Press(KeyCode.Z);
+        HalfFrames();
         Assert.Equal("CG_red_1", ActiveScene);
     }
 }

@@ -74,6 +74,13 @@ public class PlayerTest : SceneTest
         Assert.Equal(-2f, player.transform.localScale.x);
         Assert.True(player.isCharacterLeft);
         Input.Release(KeyCode.LeftArrow);
+        HalfFrames();
+        Assert.False(Anim(player).GetBool("isRunning"));
+        Input.Press(KeyCode.RightArrow);
+        HalfFrames();
+        Assert.False(player.isCharacterLeft);
+        Assert.True(Anim(player).GetBool("isRunning"));
+        Input.Release(KeyCode.RightArrow);
 
         Rigidbody2D body = player.GetComponent<Rigidbody2D>();
         Tap(KeyCode.X);
@@ -245,13 +252,16 @@ public class PlayerTest : SceneTest
         Assert.True(walker.transform.position.x > 1);
         Input.Release(KeyCode.RightArrow);
 
-        Tap(KeyCode.W);
+        Input.Press(KeyCode.W);
+        HalfFrames();
+        Input.Release(KeyCode.W);
         float rising = body.velocity.y;
         Assert.True(rising > 5);
         Tap(KeyCode.W);
         Assert.Equal(rising, body.velocity.y);
         Bump(walker, Obj("ground", "ground"));
         Assert.Equal(Vector2.zero, body.velocity);
+        Engine.Frame();
         Tap(KeyCode.W);
         Assert.Equal(rising, body.velocity.y);
 

@@ -15,8 +15,12 @@ public abstract class SceneTest
     protected static readonly string[] SoundNames =
         { "slash", "playerRun", "splash", "playerHit", "playerDeath", "monster", "MonsterRun", "shooting", "door", "gun_shot", "explode" };
 
+    /// <summary>What the engine printed of the scripts' exceptions during this test.</summary>
+    protected readonly System.IO.StringWriter errors = new System.IO.StringWriter();
+
     protected SceneTest()
     {
+        System.Console.SetError(errors);
         Engine.Reset("test");
         pauseMenu.isGamePaused = false;
     }
@@ -87,6 +91,13 @@ public abstract class SceneTest
         Assert.False(target == null);
         Engine.Frame();
         Assert.True(target == null);
+    }
+
+    /// <summary>Two frames at 100 a second: the first runs no physics step, the second one.</summary>
+    protected static void HalfFrames()
+    {
+        Engine.Frame(0.01f);
+        Engine.Frame(0.01f);
     }
 
     /// <summary>Presses the key for one frame and lets it go before the next.</summary>

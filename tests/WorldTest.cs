@@ -109,10 +109,12 @@ public class WorldTest : SceneTest
         Enter(otherBlock, Obj("other", "monster1"));
         Enter(leaving, player);
 
+        Vector3 behind = camera.transform.position = new Vector3(0, 0, -10);
         Engine.Frame();
-        Assert.NotEqual(start, camera.transform.position);
+        Assert.Equal(-10f, camera.transform.position.z);
+        Assert.NotEqual(behind, camera.transform.position);
         Frames(3);
-        Near(start, camera);
+        Near(behind, camera);
         Assert.NotEqual(start, shake.transform.position);
         Engine.Frame();
         Near(start, shake);

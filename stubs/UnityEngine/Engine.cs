@@ -52,13 +52,15 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// One frame: new scripts' Awake then Start, a FixedUpdate step and physics step for each
-        /// fixedDeltaTime of scaled time, Update, coroutines and invokes, then destroys and scene loads.
+        /// One frame of the given length (0.02 s by default): new scripts' Awake then Start, a
+        /// FixedUpdate step and physics step for each fixedDeltaTime of scaled time (none or several
+        /// when the frame is shorter or longer), Update, coroutines and invokes, then destroys and
+        /// scene loads.
         /// </summary>
-        public static void Frame()
+        public static void Frame(float seconds = 0.02f)
         {
             StartNewScripts();
-            float frameTime = 0.02f * Time.timeScale;
+            float frameTime = seconds * Time.timeScale;
             fixedClock += frameTime;
             while (fixedClock >= Time.fixedDeltaTime - 1e-6)
             {
@@ -264,6 +266,7 @@ namespace UnityEngine
             if (held.Remove(key)) up.Add(key);
         }
 
+        public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 

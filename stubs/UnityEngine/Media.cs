@@ -38,7 +38,16 @@ namespace UnityEngine
         public float volume = 1;
         public float pitch = 1;
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
+        float startedAt;
+
+        /// <summary>Seconds since the clip was last started; Play starts it again from 0.</summary>
+        public float time => isPlaying ? Time.time - startedAt : 0;
+
+        public void Play()
+        {
+            isPlaying = true;
+            startedAt = Time.time;
+        }
     }
 
     public class Material
