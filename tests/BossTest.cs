@@ -159,7 +159,7 @@ public class BossTest : SceneTest
     [Fact]
     public void Boss3FlashesOnHitsSummonsZombiesAndItsDeathEndsInLv0()
     {
-        soundManagerScript sounds = SoundManager();
+        SoundManager();
         boss3ctrl boss = Script<boss3ctrl>("boss3 idle1", "boss");
         BloodCtrl blood = Script<BloodCtrl>("boss3 blood");
         zombieSpawn spawner = Script<zombieSpawn>("zombie spawner");
@@ -190,7 +190,7 @@ public class BossTest : SceneTest
         Assert.True(Played("explode"));
         Assert.Equal(0, Count("zombie(Clone)"));
         Frames(100);
-        Assert.Equal(2f, System.Array.Find(sounds.sounds, s => s.name == "explode").source.time, 3);
+        Assert.Equal(2f, Source("explode").time, 3);
         Assert.Equal("test", ActiveScene);
         Frames(1);
         Assert.Equal("lv0", ActiveScene);

@@ -56,8 +56,10 @@ public abstract class SceneTest
         return manager;
     }
 
-    protected static bool Played(string sound) =>
-        Object.FindObjectOfType<soundManagerScript>().sounds.First(s => s.name == sound).source.isPlaying;
+    protected static AudioSource Source(string sound) =>
+        Object.FindObjectOfType<soundManagerScript>().sounds.First(s => s.name == sound).source;
+
+    protected static bool Played(string sound) => Source(sound).isPlaying;
 
     /// <summary>The player "character run1" with her weapon object and blood prefab.</summary>
     protected static playercontrol Player(float x = 0, float y = 0)
