@@ -27,10 +27,10 @@ public class DoorCtrl : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.E) && isTouched && !isExiting)
         {
             isExiting = true;
-            StartCoroutine(LoadAsynScene(LvName));
+            StartCoroutine(LoadAsyncScene(LvName));
         }
     }
-    IEnumerator LoadAsynScene(string sceneName)
+    IEnumerator LoadAsyncScene(string sceneName)
     {
         AsyncOperation operation = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(sceneName);
         while (!operation.isDone)

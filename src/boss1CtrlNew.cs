@@ -15,7 +15,7 @@ public class boss1CtrlNew : MonoBehaviour
     private float abTimer;
     private bool isAbility;
     private bool isHit;
-    private float hitTImer;
+    private float hitTimer;
     public GameObject portal;
     public GameObject Blood;
     public Animator animator;
@@ -84,12 +84,12 @@ public class boss1CtrlNew : MonoBehaviour
 
         if (isHit == true)
         {
-            hitTImer++;
+            hitTimer++;
         }
-        if (hitTImer == 30)
+        if (hitTimer == 30)
         {
             isHit = false;
-            hitTImer = 0;
+            hitTimer = 0;
         }
         // Each weapon hit both reduces HP and spawns blood, so HP can go below zero.
         if (HP<=0)

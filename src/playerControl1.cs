@@ -19,8 +19,8 @@ public class playerControl1 : MonoBehaviour
     /// </summary>
     void FixedUpdate()
     {
-        float vaule = Input.GetAxis("Horizontal");
-        rb.velocity = new Vector2(speed * vaule, rb.velocity.y);
+        float horizontal = Input.GetAxis("Horizontal");
+        rb.velocity = new Vector2(speed * horizontal, rb.velocity.y);
         Jump();
     }
 

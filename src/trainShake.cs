@@ -18,8 +18,8 @@ public class trainShake : MonoBehaviour
         if (shakeTime <= 4)
         {
             // Arguments are reversed but Range still yields a value between -0.1 and 0.1.
-            float a = Random.Range(0.1f, -0.1f);
-            transform.position = new Vector2(transform.position.x + a, transform.position.y);
+            float shakex = Random.Range(0.1f, -0.1f);
+            transform.position = new Vector2(transform.position.x + shakex, transform.position.y);
         }
         if(shakeTime > 4)
         {

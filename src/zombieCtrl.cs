@@ -31,7 +31,7 @@ public class zombieCtrl : MonoBehaviour
         animator.SetFloat("speed", Mathf.Abs(rb.velocity.x));
         animator.SetBool("isDead", isDead);
 
-        Vector3 scailing = transform.localScale;
+        Vector3 scaling = transform.localScale;
 
         if (isHit)
         {
@@ -51,7 +51,7 @@ public class zombieCtrl : MonoBehaviour
             {
                 rb.velocity = new Vector2(20, 0);
                 // Flipping the x scale turns the sprite to face its walking direction.
-                scailing.x = -4.156425f;
+                scaling.x = -4.156425f;
             }
             if (time > 300 && time < 400)
             {
@@ -60,7 +60,7 @@ public class zombieCtrl : MonoBehaviour
             if (time > 400 && time < 700 && !isHit)
             {
                 rb.velocity = new Vector2(-20, 0);
-                scailing.x = 4.156425f;
+                scaling.x = 4.156425f;
             }
             if (time > 700 && time < 800)
             {
@@ -83,7 +83,7 @@ public class zombieCtrl : MonoBehaviour
         {
             Destroy(gameObject);
         }
-        transform.localScale = scailing;
+        transform.localScale = scaling;
         
     }
     private void OnTriggerEnter2D(Collider2D col)
