@@ -18,9 +18,8 @@ public class boss1weaponCtrl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        boss1CtrlNew boss1CtrlNew;
-        boss1CtrlNew = GameObject.Find("boss1").GetComponent<boss1CtrlNew>();
-        if (boss1CtrlNew.HP <= 0)
+        boss1CtrlNew boss1 = GameObject.Find("boss1").GetComponent<boss1CtrlNew>();
+        if (boss1.HP <= 0)
         {
             Destroy(gameObject);
         }

@@ -21,8 +21,8 @@ public class mawareCtrl : MonoBehaviour
         GameObject boss = GameObject.Find("boss1");
         // The boss destroys itself 65 steps after death, when this is already untagged.
         if (boss == null) return;
-        boss1CtrlNew bossHP = boss.GetComponent<boss1CtrlNew>();
-        hp = bossHP.HP;
+        boss1CtrlNew boss1 = boss.GetComponent<boss1CtrlNew>();
+        hp = boss1.HP;
 
         if(hp <= 0)
         {

@@ -86,11 +86,11 @@ public class monster1Control : MonoBehaviour
 
         GameObject character = GameObject.Find("character run1");
 
-        playercontrol PlayerHP = character.GetComponent<playercontrol>();
+        playercontrol player = character.GetComponent<playercontrol>();
         target = character.transform.position;
         // HP and position are read in Update and used in FixedUpdate, so the physics steps see the
         // last frame's values.
-        targetHP = PlayerHP.playerHP;
+        targetHP = player.playerHP;
         Monanimator.SetBool("isMonDead", isMonDead);
         Monanimator.SetBool("isHit", isHit);
         Monanimator.SetBool("triggered", Triggered);

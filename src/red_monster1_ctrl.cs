@@ -89,11 +89,11 @@ public class red_monster1_ctrl : MonoBehaviour
     {
         // The target is looked up by the object name "idle1" every frame. If that object is
         // missing or lacks red_ctrl, this throws.
-        red_ctrl Player_hp = GameObject.Find("idle1").GetComponent<red_ctrl>();
+        red_ctrl player = GameObject.Find("idle1").GetComponent<red_ctrl>();
 
-        target = Player_hp.transform.position;
+        target = player.transform.position;
 
-        targetHP = Player_hp.HP;
+        targetHP = player.HP;
 
         Monanimator.SetBool("isMonDead", isMonDead);
         Monanimator.SetBool("isHit", isHit);
