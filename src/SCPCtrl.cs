@@ -35,12 +35,12 @@ public class SCPCtrl : MonoBehaviour
                 transform.position = new Vector2(transform.position.x - 50 * Time.deltaTime, transform.position.y);
                 // Its scale is flipped to face the player; the magnitude has to match the sprite's
                 // authored scale.
-                theScale.x = (float)-8.887075;
+                theScale.x = -8.887075f;
             }
             else
             {
                 transform.position = new Vector2(transform.position.x + 50 * Time.deltaTime, transform.position.y);
-                theScale.x = (float)8.887075;
+                theScale.x = 8.887075f;
             }
             if (change == 3)
             {

@@ -23,13 +23,11 @@ public class floatScript : MonoBehaviour
     private void FixedUpdate()
     {
         timer = timer + 1;
-        // The non-short-circuit & gives the same result as && here because both sides are plain
-        // comparisons.
-        if(timer > 0 & timer < 60)
+        if(timer > 0 && timer < 60)
         {
             transform.position = new Vector2(transform.position.x, transform.position.y + 1 * Time.deltaTime);
         }
-        if (timer > 60 & timer < 120)
+        if (timer > 60 && timer < 120)
         {
             transform.position = new Vector2(transform.position.x, transform.position.y - 1 * Time.deltaTime);
         }

@@ -45,7 +45,7 @@ public class mangaCtrl : MonoBehaviour
             transform.position = new Vector2(100, 100);
         }
         // Reaching page index 10 loads the next level, so pages must be numbered 0 to 9.
-        if(CurrentPageNum >= 0 + 10)
+        if(CurrentPageNum >= 10)
         {
             SceneManager.LoadScene("lvLab");
         }

@@ -37,7 +37,7 @@ public class monster1Control : MonoBehaviour
     void Start()
     {
         // The starting scale is cached so facing can flip the sign without changing the magnitude.
-        scale = (Vector2)transform.localScale;
+        scale = transform.localScale;
 
         Monrb = GetComponent<Rigidbody2D>();
     }

@@ -45,7 +45,7 @@ public class mosterYellowCtrl : MonoBehaviour
     float deathTimer;
     void Start()
     {
-        scale = (Vector2)transform.localScale;
+        scale = transform.localScale;
         rb = GetComponent<Rigidbody2D>();
         
     }
