@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16 to 19: the bosses, their parts and their death sequences.</summary>
+/// <summary>The bosses, their parts and their death sequences.</summary>
 public class BossTest : SceneTest
 {
     static int Count(string name)

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 13, 14, 15 and 20: chasers, wanderers, shooters, other enemies and the gunner.</summary>
+/// <summary>Chasers, wanderers, shooters, other enemies and the gunner.</summary>
 public class EnemyTest : SceneTest
 {
     static GameObject Find(string name) => GameObject.Find(name);

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3 and 7 to 12: pause menu, the player, the other controllers, HUD and sound.</summary>
+/// <summary>The pause menu, the player, the other controllers, HUD and sound.</summary>
 public class PlayerTest : SceneTest
 {
     [Fact]

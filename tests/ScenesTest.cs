@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1, 2, 4, 5 and 6: menus, retry buttons, level exits, doors and game-over zones.</summary>
+/// <summary>Menus, retry buttons, level exits, doors and game-over zones.</summary>
 public class ScenesTest : SceneTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 21 to 23: the manga reader, text prompts and scenery motion.</summary>
+/// <summary>The manga reader, text prompts and scenery motion.</summary>
 public class WorldTest : SceneTest
 {
     static void Near(Vector3 expected, Component c) =>
